@@ -11,7 +11,7 @@ namespace UnityEngine
 		public Rect rect;
 		public string text;
 		public float turn;
-		public override string ToString() => $"{kind} {rect} \"{text}\"" + (turn != 0 ? $" turn {turn:0.#}" : string.Empty);
+		public override string ToString() => $"{kind} {rect} \"{text?.Replace("\n", "\\n")}\"" + (turn != 0 ? $" turn {turn:0.#}" : string.Empty);
 	}
 
 	public class GUIStyleState
