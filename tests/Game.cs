@@ -16,20 +16,29 @@ public class Game
 		host = new Host(output);
 	}
 
-	/// <summary>Runs the commands and returns what they printed.</summary>
-	public string Do(params string[] commands)
+	/// <summary>Runs the commands.</summary>
+	public Game Do(params string[] commands)
+	{
+		foreach (string c in commands) host.Do(c);
+		return this;
+	}
+
+	/// <summary>What the commands print.</summary>
+	public string Print(params string[] commands)
 	{
 		output.GetStringBuilder().Clear();
-		foreach (string c in commands) host.Do(c);
+		Do(commands);
 		return output.ToString();
 	}
 
-	public string Show() => Do("show");
+	public string Show() => Print("show");
+
+	/// <summary>Enters the four parking zones and lets a frame run.</summary>
+	public Game Park() => Do("enter Cube1", "enter Cube2", "enter Cube3", "enter Cube4", "frames 1");
 
 	/// <summary>Starts the attempt from the start menu.</summary>
 	public Game Accept()
 	{
-		Do("click 640 500", "frames 2");
-		return this;
+		return Do("click 640 500", "frames 2");
 	}
 }
