@@ -92,6 +92,7 @@ public class Host
 		output.WriteLine($"car throttle {car.throttle:0.##} brake {car.brake:0.##} steer {car.steer + 0f:0.###} handbrake {car.handbrake:0.##} gear {Vehicle.GetComponent<Drivetrain>().gear}");
 		output.WriteLine($"vehicle at {Vehicle.transform.position} yaw {Vehicle.transform.eulerAngles.y:0.##}");
 		output.WriteLine("cones " + string.Join(' ', Enumerable.Range(1, 6).Select(n => n + ":" + (Named("Spotlight" + n).GetComponent<Light>().enabled ? "on" : "off"))));
+		output.WriteLine("objects " + string.Join(' ', new[] { "firtly", "text", "text2", "checker", "Col_detecter", "second_camera_change" }.Select(n => n + ":" + (Named(n).activeInHierarchy ? "on" : "off"))));
 		output.WriteLine("audio paused " + AudioListener.pause);
 	}
 }

@@ -68,7 +68,8 @@ public static class Levels
 		var checker = Make("checker");
 		var detecter = Make("Col_detecter");
 		var secondCamera = Make("second_camera_change");
-		secondCamera.SetActive(false);
+		foreach (var hidden in new[] { checker, detecter, secondCamera })
+			hidden.SetActive(false);
 
 		var throttle = Button("throttle", 0.88f, 0.05f);
 		var brake = Button("brake", 0.76f, 0.05f);
