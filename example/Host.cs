@@ -37,6 +37,8 @@ public class Host
 	GameObject Named(string name) =>
 		Engine.objects.FirstOrDefault(o => o.name == name) ?? throw new ArgumentException("no object " + name);
 
+	Collider Zone(string name) => Named(name).GetComponent<Collider>() ?? throw new ArgumentException(name + " has no collider");
+
 	void Frames(int count)
 	{
 		for (int n = 0; n < count && !Application.isQuitting; n++)
@@ -59,9 +61,9 @@ public class Host
 				case "touch": Engine.Touch(int.Parse(w[1]), Number(w[2]), Number(w[3])); break;
 				case "release": if (!Engine.Release(int.Parse(w[1]))) throw new ArgumentException("finger " + w[1] + " is not down"); break;
 				case "key": Engine.Key(Enum.Parse<KeyCode>(w[1], true)); break;
-				case "enter": Vehicle.SendMessage("OnTriggerEnter", Named(rest).GetComponent<Collider>()); break;
-				case "exit": Vehicle.SendMessage("OnTriggerExit", Named(rest).GetComponent<Collider>()); break;
-				case "hit": Vehicle.SendMessage("OnCollisionStay", new Collision(Named(rest))); break;
+				case "enter": Vehicle.SendMessage("OnTriggerEnter", Zone(rest)); break;
+				case "exit": Vehicle.SendMessage("OnTriggerExit", Zone(rest)); break;
+				case "hit": Vehicle.SendMessage("OnCollisionStay", new Collision(Zone(rest).gameObject)); break;
 				case "pose":
 					Vehicle.transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
 					Vehicle.transform.eulerAngles = new Vector3(0, Number(w[4]), 0);

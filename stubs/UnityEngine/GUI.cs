@@ -105,10 +105,6 @@ namespace UnityEngine
 	public static class GUIUtility
 	{
 		/// <summary>Turns what is drawn next by angle degrees about pivot.</summary>
-		public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
-		{
-			GUI.matrix.rotation += angle;
-			GUI.matrix.pivot = pivotPoint;
-		}
+		public static void RotateAroundPivot(float angle, Vector2 pivotPoint) => GUI.matrix.rotation += angle;
 	}
 }

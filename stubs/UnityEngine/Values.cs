@@ -63,11 +63,10 @@ namespace UnityEngine
 		public static Color yellow => new Color(1, 0.92f, 0.016f);
 	}
 
-	/// <summary>The GUI's transform; here only the turn about a pivot that RotateAroundPivot sets.</summary>
+	/// <summary>The GUI's transform; here only the turn that RotateAroundPivot sets.</summary>
 	public struct Matrix4x4
 	{
 		public float rotation;
-		public Vector2 pivot;
 	}
 
 	public static class Mathf
