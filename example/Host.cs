@@ -90,9 +90,10 @@ public class Host
 				output.WriteLine($"guitexture {t.name} {t.screenRect} alpha {t.color.a:0.##}");
 		CarCameras c = Engine.objects.Select(o => o.GetComponent<CarCameras>()).First(c => c != null);
 		output.WriteLine($"camera {c.mycamera} target {c.target?.name ?? "-"} distance {c.distance:0.##} height {c.height:0.##} yaw {c.yawAngle:0.##} driverView {c.driverView}");
-		CarController car = Vehicle.GetComponent<CarController>();
-		output.WriteLine($"car throttle {car.throttle:0.##} brake {car.brake:0.##} steer {car.steer + 0f:0.###} handbrake {car.handbrake:0.##} gear {Vehicle.GetComponent<Drivetrain>().gear}");
-		output.WriteLine($"vehicle at {Vehicle.transform.position} yaw {Vehicle.transform.eulerAngles.y:0.##}");
+		GameObject vehicle = Vehicle;
+		CarController car = vehicle.GetComponent<CarController>();
+		output.WriteLine($"car throttle {car.throttle:0.##} brake {car.brake:0.##} steer {car.steer + 0f:0.###} handbrake {car.handbrake:0.##} gear {vehicle.GetComponent<Drivetrain>().gear}");
+		output.WriteLine($"vehicle at {vehicle.transform.position} yaw {vehicle.transform.eulerAngles.y:0.##}");
 		output.WriteLine("cones " + string.Join(' ', Enumerable.Range(1, 6).Select(n => n + ":" + (Named("Spotlight" + n).GetComponent<Light>().enabled ? "on" : "off"))));
 		output.WriteLine("objects " + string.Join(' ', new[] { "firtly", "text", "text2", "checker", "Col_detecter", "second_camera_change" }.Select(n => n + ":" + (Named(n).activeInHierarchy ? "on" : "off"))));
 		output.WriteLine("audio paused " + AudioListener.pause);

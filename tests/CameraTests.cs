@@ -8,7 +8,7 @@ public class CameraTests
 	const string Rear = "camera FixedTo target Fixed_Camera_2 distance 0 height 0 yaw 0 driverView False";
 	const string Driver = "camera FixedTo target Fixed_Camera_Driver_View distance 0 height 0 yaw 0 driverView True";
 
-	static string Camera(Game game) => game.Show().Split('\n').First(l => l.StartsWith("camera"));
+	static string Camera(Game game) => game.Line("camera");
 
 	[Fact]
 	public void EachLevelStartsWithItsViewAndTheKeyCyclesViews()

@@ -1,11 +1,9 @@
-using System.Linq;
 using Xunit;
 
 public class ControlTests
 {
-	static string Line(Game game, string start) => game.Show().Split('\n').First(l => l.StartsWith(start));
-	static string Car(Game game) => Line(game, "car ");
-	static string Wheel(Game game) => Line(game, "texture ");
+	static string Car(Game game) => game.Line("car ");
+	static string Wheel(Game game) => game.Line("texture ");
 
 	[Fact]
 	public void HeldButtonsGiveInputAndGearTapsShiftOnce()

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -11,7 +10,6 @@ public class EndTests
 	static Game Win(Game game, float seconds) =>
 		game.Do($"wait {seconds}", "pose 120 0.76 80 0").Park();
 
-	static string Line(Game game, string start) => game.Show().Split('\n').First(l => l.StartsWith(start));
 
 	[Fact]
 	public void EndScreenComparesWithTheBestTimeAndSavesIt()
@@ -61,13 +59,13 @@ public class EndTests
 	public void IntroAlternatesPreviewPosesUntilTheStart()
 	{
 		var game = new Game().Do("frames 10");
-		Assert.Equal("vehicle at (147, 0.76, 76.29) yaw 249.3", Line(game, "vehicle"));
+		Assert.Equal("vehicle at (147, 0.76, 76.29) yaw 249.3", game.Line("vehicle"));
 		game.Do("frames 45");
-		Assert.Equal("vehicle at (115.18, 0.73, 82.26) yaw 180", Line(game, "vehicle"));
+		Assert.Equal("vehicle at (115.18, 0.73, 82.26) yaw 180", game.Line("vehicle"));
 		game.Do("frames 30");
-		Assert.Equal("vehicle at (147, 0.76, 76.29) yaw 249.3", Line(game, "vehicle"));
+		Assert.Equal("vehicle at (147, 0.76, 76.29) yaw 249.3", game.Line("vehicle"));
 		game.Accept().Do("wait 2");
-		Assert.Equal(Start, Line(game, "vehicle"));
+		Assert.Equal(Start, game.Line("vehicle"));
 	}
 
 	[Fact]

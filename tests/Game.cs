@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +33,9 @@ public class Game
 	}
 
 	public string Show() => Print("show");
+
+	/// <summary>The line of show that starts so.</summary>
+	public string Line(string start) => Show().Split('\n').First(l => l.StartsWith(start));
 
 	/// <summary>Enters the four parking zones and lets a frame run.</summary>
 	public Game Park() => Do("enter Cube1", "enter Cube2", "enter Cube3", "enter Cube4", "frames 1");
