@@ -105,9 +105,9 @@ public class MobileCarController : CarController {
 	                                 out int targetGear) {
 		clutchInput = 0;
 		startEngineInput = false;
-		// A positive wheel angle gives negative steer input; for example 135 gives -0.5, and the
-		// result is clamped to [-1, 1].
-		steerInput = Mathf.Clamp(-steeringWheelsteerAngle / 270f, -1, 1);
+		// A positive wheel angle gives negative steer input, as a share of the maximum angle; for
+		// example 135 of 270 gives -0.5, and the result is clamped to [-1, 1].
+		steerInput = Mathf.Clamp(-steeringWheelsteerAngle / steeringWheelMaximumSteerAngle, -1, 1);
         throttleInput = 0;
         brakeInput = 0;
         handbrakeInput = 0;
@@ -341,8 +341,10 @@ public class MobileCarController : CarController {
             GUI.DrawTexture(steeringWheelTextureRect, steeringWheelTexture);
         GUI.matrix = matrixBackup;
 
-        // Input is read after drawing, so the wheel shown lags the touch by one call.
-        SteeringWheelControlling();
+        // Input is read after drawing, once a frame (OnGUI runs for several events a frame), so the
+        // wheel shown lags the touch by one frame.
+        if (Event.current.type == EventType.Repaint)
+            SteeringWheelControlling();
     }
     #endregion
 }

@@ -53,7 +53,7 @@ public class ControlTests
 		Assert.Contains("turn 270", Wheel(game));
 		Assert.Contains("steer 1 ", Car(game));
 
-		// Let go, it springs back 4 degrees a frame to 0 and stops there.
+		// Let go, it springs back 4 degrees a frame, though the GUI runs twice a frame, to 0 and stops there.
 		game.Do("release 1", "frames 11");
 		Assert.Contains("turn 234", Wheel(game));
 		game.Do("wait 2");

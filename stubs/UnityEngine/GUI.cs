@@ -50,11 +50,20 @@ namespace UnityEngine
 		public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
 	}
 
+	/// <summary>The kind of GUI pass that OnGUI is called for.</summary>
+	public enum EventType { Layout, MouseUp, Repaint }
+
+	public class Event
+	{
+		public static Event current { get; } = new Event();
+		public EventType type { get; internal set; }
+	}
+
 	public static class GUI
 	{
 		internal static readonly List<Drawn> screen = new List<Drawn>();
 		static readonly Stack<Vector2> groups = new Stack<Vector2>();
-		/// <summary>The player's click of this frame, in GUI points from the top left; a button uses it up.</summary>
+		/// <summary>The player's click of this frame, in GUI points from the top left; a button uses it up in the MouseUp pass.</summary>
 		internal static Vector2? click;
 
 		public static bool enabled = true;
@@ -87,7 +96,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, GUIContent content, GUIStyle style)
 		{
 			Draw("button", position, content.text);
-			if (!enabled || click == null || !OnScreen(position).Contains(click.Value)) return false;
+			if (!enabled || click == null || Event.current.type != EventType.MouseUp || !OnScreen(position).Contains(click.Value)) return false;
 			click = null;
 			return true;
 		}
