@@ -160,6 +160,7 @@ public class newcolide2 : MonoBehaviour
 						if(showCounter==2)
 						{
 		interstitial.Show();
+		showCounter=0;
 		RequestInterstitial();
 		showAd=false;
 						}
