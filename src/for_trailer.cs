@@ -54,12 +54,12 @@ public class for_trailer : MonoBehaviour {
 		}
 		if(other.gameObject.name == "Cube3"){
 			Newcolide.cube3=false;
-			// Leaving either cube hides the checker even if the other cube is still occupied.
-			checker.SetActive(false);
+			// The checker stays shown while the other cube is still occupied.
+			checker.SetActive(Newcolide.cube4);
 		}
 		if(other.gameObject.name == "Cube4"){
 			Newcolide.cube4=false;
-			checker.SetActive(false);
+			checker.SetActive(Newcolide.cube3);
 		}
 	}
 }
