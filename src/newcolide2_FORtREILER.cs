@@ -56,6 +56,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
 
     bool update1;
     bool update2;
+    bool update3;
     int result;
 
     string message2;
@@ -131,8 +132,8 @@ public class newcolide2_FORtREILER : MonoBehaviour
            if(showCounter==3)
            {
 				interstitial.Show();
-				// Preloads the next ad right after showing this one. The counter is not reset
-				// here; the level-change button resets it.
+				// Preloads the next ad right after showing this one, and counts again from 0.
+				showCounter=0;
 				RequestInterstitial();
 				showAd=false;	
            }
@@ -632,7 +633,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     update1 = true;
                     // Elapsed seconds: with 37.6 s left, 60 minus 37.6 is 22.4, which rounds to
-                    // 22. The value is saved only later, in initicialPlace.
+                    // 22. The value is saved only later, by Replay, the level button or Exit.
                     result=Mathf.RoundToInt(60f - timeLeft);
                     message3 = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s";
                 }
@@ -703,6 +704,29 @@ public class newcolide2_FORtREILER : MonoBehaviour
         {
             message3 = "Time is over";
         }
+        }
+        if(Application.loadedLevelName=="third")
+        {
+             button2Message="Reverse Parking";
+             if (win == true)
+             {
+                buttonWidth = 500;
+                buttonHeight = 420;
+                endThings = 40;
+                myButtonStyle.normal.textColor = Color.green;
+                myButtonStyle.hover.textColor = Color.green;
+                int best = PlayerPrefs.GetInt("timeLeft3"), taken = Mathf.RoundToInt(60f - timeLeft);
+                if (best == 0 || best > taken)
+                {
+                    update3 = true;
+                    result = taken;
+                    message3 = best == 0 ? "You have done it in " + taken + "s" : "You have done it faster! \n Your new time is " + taken + "s";
+                }
+                else if (!update3)
+                {
+                    message3 = "You have done it in " + taken + "s\n Your best result is  " + best + "s";
+                }
+             }
         }
         size=40;
         if (colided)
@@ -801,8 +825,11 @@ public class newcolide2_FORtREILER : MonoBehaviour
         if (GUI.Button(new Rect(10, 210+endThings, buttonWidth - 20, 70), button2Message, myButtonStyle))
         {
             load = true;
-            // Resets the ad count before loading a new level.
+            // Resets the ad count and saves a pending best time before loading a new level.
             showCounter=0;
+            if (update1) PlayerPrefs.SetInt("timeLeft1", result);
+            if (update2) PlayerPrefs.SetInt("timeLeft2", result);
+            if (update3) PlayerPrefs.SetInt("timeLeft3", result);
            
             if (Application.loadedLevelName == "unitycar222")
             {
@@ -816,11 +843,18 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 Application.LoadLevel("unitycar222");
                 Debug.Log(Application.loadedLevelName);
             }
+            if (Application.loadedLevelName == "third")
+            {
+                Application.LoadLevel("unitycar222");
+            }
             Debug.Log(Application.loadedLevelName);
 
         }
             if (GUI.Button(new Rect(120, 300+endThings, buttonWidth-220, 70), "Exit", myButtonStyle))
             {
+                if (update1) PlayerPrefs.SetInt("timeLeft1", result);
+                if (update2) PlayerPrefs.SetInt("timeLeft2", result);
+                if (update3) PlayerPrefs.SetInt("timeLeft3", result);
                 Application.Quit();
             }
     
@@ -897,6 +931,11 @@ public class newcolide2_FORtREILER : MonoBehaviour
         {
             PlayerPrefs.SetInt("timeLeft2", result);
             update2 = false;
+        }
+        if (update3 == true)
+        {
+            PlayerPrefs.SetInt("timeLeft3", result);
+            update3 = false;
         }
         win = false;
         colided = false;
