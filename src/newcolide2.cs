@@ -17,7 +17,7 @@ public class newcolide2 : MonoBehaviour
 	public Light LF;
 	public Light indicator;
 	public  GameObject firtly;
-	int i2;
+	int initialPlaceDone;
 
 	public  GUITexture change;
 	public	GUITexture change1;
@@ -38,7 +38,7 @@ public class newcolide2 : MonoBehaviour
 	
 	public string message;
 	public float timeLeft;
-	private bool isImortantMessage;
+	private bool isImportantMessage;
 	private float MessTime;
 	private GUIStyle myButtonStyle;
 	private string color;
@@ -48,8 +48,8 @@ public class newcolide2 : MonoBehaviour
 	
 	private bool win;
 	public Texture replay;
-	private bool velocit;
-	private bool colided;
+	private bool velocitySaved;
+	private bool collided;
 
 	private bool update1;
 	private bool update2;
@@ -57,14 +57,14 @@ public class newcolide2 : MonoBehaviour
 	
 	
 	private int result;
-	 private string message2;
+	 private string lastShownMessage;
 	
 	private float counter;
 	 private bool load;
 	 private int size;
 	
 	bool showAd;
-	bool showAd2;
+	bool adCountPending;
 	GameObject trailer;
 	int showCounter;
 
@@ -89,7 +89,7 @@ public class newcolide2 : MonoBehaviour
 		size = 0;
 		ApplicationModel.load = false;
 		counter = 0f;
-		message2 = string.Empty;
+		lastShownMessage = string.Empty;
 		showCounter = 0;
 		trailer= GameObject.Find ("Scania Trailer");
 		// GameTime is the countdown length in seconds for each scene. Only these three scene names
@@ -118,9 +118,9 @@ public class newcolide2 : MonoBehaviour
 		}
 
 		win = false;
-						colided = false;
+						collided = false;
 
-						velocit = false;
+						velocitySaved = false;
 		time_over = false;
 
 						indicator = GameObject.Find ("indicator").light;
@@ -188,16 +188,16 @@ public class newcolide2 : MonoBehaviour
 
 			angleBetween = Vector3.Angle(transform.forward, targetDir);
 			// The outer branch already requires firtly.active, so this else only runs after a win.
-			// It saves the velocity, zeroes it and sets velocit so the first frame of the next run
+			// It saves the velocity, zeroes it and sets velocitySaved so the first frame of the next run
 			// restores that velocity.
 			if (firtly.active &&!win )
 			
 			{
-				if (velocit)
+				if (velocitySaved)
 				{
 
 					rigidbody.velocity=velocity;
-					velocit=false;
+					velocitySaved=false;
 				}
 
 				timeLeft -= Time.deltaTime;
@@ -209,7 +209,7 @@ public class newcolide2 : MonoBehaviour
 				velocity= rigidbody.velocity;
 				
 				
-				velocit=true;
+				velocitySaved=true;
 				rigidbody.velocity= new Vector3(0,0,0);
 			}
 
@@ -219,7 +219,7 @@ public class newcolide2 : MonoBehaviour
 			if ((timeLeft < 11) && (timeLeft >10))
 			{
 				message="less than 10s left";
-				isImortantMessage=true;
+				isImportantMessage=true;
 				MessTime=3f;
 				color="red";
 			}
@@ -227,14 +227,14 @@ public class newcolide2 : MonoBehaviour
 			//-----------------------------unitycar222 PARKING MODE!------------------------
 			if (Application.loadedLevelName=="unitycar222")
 			{
-				// i2 starts at 0 and is only ever set to 1, so this reset runs once per scene
+				// initialPlaceDone starts at 0 and is only ever set to 1, so this reset runs once per scene
 				// load, on the first frame that firtly is active.
-				if (i2==0 && firtly.active)
+				if (initialPlaceDone==0 && firtly.active)
 				
 				{
-					initicialPlace();
+					initialPlace();
 					
-					i2=1;				
+					initialPlaceDone=1;				
 					change.enabled = true; 
 					change1.enabled = true; 
 					change2.enabled = true; 
@@ -263,7 +263,7 @@ public class newcolide2 : MonoBehaviour
 					{
 						message="Make a reverse parking!";
 						MessTime=5f;
-						isImortantMessage=true;
+						isImportantMessage=true;
 						return;
 
 					}
@@ -301,14 +301,14 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move closer to red car";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 				}
 				if (cube1 && !cube2 && !cube3 && cube4)
 				{
 					message="Move closer to yellow car";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 					myButtonStyle.normal.textColor = Color.green;
 					myButtonStyle.hover.textColor = Color.green;
@@ -317,14 +317,14 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move to back";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 				}
 				if (cube1 && cube2 && !cube3 && !cube4)
 				{
 					message="Move to front";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 				}
 				
@@ -336,7 +336,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Park a car straight";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					
 				}
 
@@ -350,10 +350,10 @@ public class newcolide2 : MonoBehaviour
 				
 			{
 				
-				if (i2==0 && firtly.active)
+				if (initialPlaceDone==0 && firtly.active)
 				{
-					initicialPlace();
-					i2=1;
+					initialPlace();
+					initialPlaceDone=1;
 
 					change.enabled = true; 
 					change1.enabled = true; 
@@ -402,7 +402,7 @@ public class newcolide2 : MonoBehaviour
 					
 					message="Move closer to middle of road";
 					color="red";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 					
 				}
@@ -412,7 +412,7 @@ public class newcolide2 : MonoBehaviour
 					
 					message="Move closer to edge of road";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 					
 					
@@ -423,7 +423,7 @@ public class newcolide2 : MonoBehaviour
 					
 					message="Move closer to RED car";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 					
 					
@@ -434,7 +434,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move closer to YELLOW car";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 					
 				}
@@ -451,7 +451,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Park a car straight";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					
 					
 				}
@@ -467,11 +467,11 @@ public class newcolide2 : MonoBehaviour
 				change4.enabled=false;
 
 				// In the third scene the collision state comes from the Col_detecter object being
-				// active, in addition to OnCollisionStay. initicialPlace deactivates it again.
+				// active, in addition to OnCollisionStay. initialPlace deactivates it again.
 				if (Col_detecter.active)
 				{
 					
-					colided=true;
+					collided=true;
 					
 					Debug.Log("colided");
 					time_over=true;
@@ -485,11 +485,11 @@ public class newcolide2 : MonoBehaviour
 					rigidbody.velocity= new Vector3(0,0,0);
 					
 				}
-				if (i2==0 && firtly.active)
+				if (initialPlaceDone==0 && firtly.active)
 				{
-					initicialPlace();
+					initialPlace();
 					
-					i2=1;				
+					initialPlaceDone=1;				
 					change.enabled = true; 
 					change1.enabled = true; 
 					change2.enabled = true; 
@@ -532,7 +532,7 @@ public class newcolide2 : MonoBehaviour
 					{
 						message="Make a reverse parking!";
 						MessTime=5f;
-						isImortantMessage=true;
+						isImportantMessage=true;
 						return;
 						
 					}
@@ -555,7 +555,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move to back";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 					
 				}
@@ -563,7 +563,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move closer to edge of road";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 				}
 				
@@ -571,7 +571,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move closer to RED car";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 				}
 				
@@ -579,7 +579,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Move closer to YELLOW car";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					MessTime=3;
 				}
 				
@@ -594,7 +594,7 @@ public class newcolide2 : MonoBehaviour
 				{
 					message="Park a car straight";
 					color="green";
-					isImortantMessage=true;
+					isImportantMessage=true;
 					
 					
 				}
@@ -695,12 +695,12 @@ public class newcolide2 : MonoBehaviour
 			 myButtonStyle.fontSize = 25;
 
 			// An important message is enlarged and centred only while MessTime is positive and the
-			// text differs from the last one dismissed (message2). Once MessTime reaches 1 s or
+			// text differs from the last one dismissed (lastShownMessage). Once MessTime reaches 1 s or
 			// less, the text is stored so the same text is not enlarged again until another
 			// message has been shown.
-			if (isImortantMessage && MessTime >0 )
+			if (isImportantMessage && MessTime >0 )
 			{
-				if (!message.Equals(message2))
+				if (!message.Equals(lastShownMessage))
 				{
 					myButtonStyle.fontSize = 35;
 					buttonWidth=540;
@@ -711,8 +711,8 @@ public class newcolide2 : MonoBehaviour
 					if (MessTime<=1)
 					{
 						MessTime=0;
-						isImortantMessage=false;
-						message2=message;
+						isImportantMessage=false;
+						lastShownMessage=message;
 					}
 				}
 			}
@@ -755,7 +755,7 @@ public class newcolide2 : MonoBehaviour
 		buttonHeight = 400;
 		firtly.SetActive(false);
 
-		string timeOver=string.Empty;
+		string resultMessage=string.Empty;
 		change.enabled = false; 
 		change1.enabled = false; 
 		change2.enabled = false; 
@@ -788,25 +788,25 @@ public class newcolide2 : MonoBehaviour
 				{
 					update1=true;
 					result=Mathf.RoundToInt(GameTime-timeLeft);
-					timeOver="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s";
+					resultMessage="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s";
 
 				}
 				else if (PlayerPrefs.GetInt("timeLeft1")>Mathf.RoundToInt(GameTime-timeLeft))
 				{
 											
-					timeOver="You have done it faster! \n Your new time is "+Mathf.RoundToInt(GameTime-timeLeft) +"s";
+					resultMessage="You have done it faster! \n Your new time is "+Mathf.RoundToInt(GameTime-timeLeft) +"s";
 													update1=true;
 					result=Mathf.RoundToInt(GameTime-timeLeft);
 				}
 						
 							else if (PlayerPrefs.GetInt("timeLeft1")<=Mathf.RoundToInt(GameTime-timeLeft) && !update1)
 					{
-					timeOver="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s" +"\n Your best result is "+" "+PlayerPrefs.GetInt("timeLeft1")+ "s";
+					resultMessage="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s" +"\n Your best result is "+" "+PlayerPrefs.GetInt("timeLeft1")+ "s";
 				}
 				}
 
 				else 
-					timeOver="Time is over";
+					resultMessage="Time is over";
 			
 
 
@@ -829,25 +829,25 @@ public class newcolide2 : MonoBehaviour
 				{
 					update2=true;
 					result=Mathf.RoundToInt(GameTime-timeLeft);
-					timeOver="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s";
+					resultMessage="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s";
 					
 				}
 				else if (PlayerPrefs.GetInt("timeLeft2")>Mathf.RoundToInt(GameTime-timeLeft))
 				{
 					
-					timeOver="You have done it faster! \n Your new time is "+Mathf.RoundToInt(GameTime-timeLeft) +"s";
+					resultMessage="You have done it faster! \n Your new time is "+Mathf.RoundToInt(GameTime-timeLeft) +"s";
 					update2=true;
 					result=Mathf.RoundToInt(GameTime-timeLeft);
 				}
 				
 				else if (PlayerPrefs.GetInt("timeLeft2")<=Mathf.RoundToInt(GameTime-timeLeft) && !update2)
 				{
-					timeOver="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s" +"\n Your best result is "+" "+PlayerPrefs.GetInt("timeLeft2")+ "s";
+					resultMessage="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s" +"\n Your best result is "+" "+PlayerPrefs.GetInt("timeLeft2")+ "s";
 				}
 			}
 				
 				else 
-				timeOver="Time is over";
+				resultMessage="Time is over";
 			
 			
 		}
@@ -870,25 +870,25 @@ public class newcolide2 : MonoBehaviour
 				{
 					update3=true;
 					result=Mathf.RoundToInt(GameTime-timeLeft);
-					timeOver="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s";
+					resultMessage="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s";
 					
 				}
 				else if (PlayerPrefs.GetInt("timeLeft3")>Mathf.RoundToInt(GameTime-timeLeft))
 				{
 					
-					timeOver="You have done it faster! \n Your new time is "+Mathf.RoundToInt(GameTime-timeLeft) +"s";
+					resultMessage="You have done it faster! \n Your new time is "+Mathf.RoundToInt(GameTime-timeLeft) +"s";
 					update3=true;
 					result=Mathf.RoundToInt(GameTime-timeLeft);
 				}
 				
 				else if (PlayerPrefs.GetInt("timeLeft3")<=Mathf.RoundToInt(GameTime-timeLeft) && !update3)
 				{
-					timeOver="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s" +"\n Your best result is "+" "+PlayerPrefs.GetInt("timeLeft3")+ "s";
+					resultMessage="You have done it in "+Mathf.RoundToInt(GameTime-timeLeft)+"s" +"\n Your best result is "+" "+PlayerPrefs.GetInt("timeLeft3")+ "s";
 				}
 			}
 			
 			else
-				timeOver="Time is over";
+				resultMessage="Time is over";
 
 
 		}
@@ -896,18 +896,18 @@ public class newcolide2 : MonoBehaviour
 		// A collision overrides the win or timeout text. It adds one to showCounter, and
 		// ShowInterstitial shows the advert only once the count reaches 2, so about every second
 		// crash shows it. Timeouts and wins set the count to 2 straight away.
-		if (colided)
+		if (collided)
 		{
 			myButtonStyle.normal.textColor = Color.red;
 			myButtonStyle.hover.textColor = Color.red;
-			timeOver="Car Damaged";
+			resultMessage="Car Damaged";
 			size=60;
-			// showAd2 is set by initicialPlace, so the counter changes once per run even though
+			// adCountPending is set by initialPlace, so the counter changes once per run even though
 			// end runs every frame.
-			if (showAd2)
+			if (adCountPending)
 			{
 				showCounter++;
-				showAd2=false;
+				adCountPending=false;
 			}
 			
 		}
@@ -915,12 +915,12 @@ public class newcolide2 : MonoBehaviour
 		else
 		if (win==false)
 		{
-			if (showAd2)
+			if (adCountPending)
 			{
 				showCounter=2;
-				showAd2=false;
+				adCountPending=false;
 			}
-			timeOver="Time is over";
+			resultMessage="Time is over";
 			myButtonStyle.normal.textColor = Color.red;
 			myButtonStyle.hover.textColor = Color.red;
 			size=60;
@@ -928,10 +928,10 @@ public class newcolide2 : MonoBehaviour
 
 
 
-		if (showAd2 && win)
+		if (adCountPending && win)
 		{
 			showCounter=2;
-			showAd2=false;
+			adCountPending=false;
 		}
 		// showAd stays true until an advert is actually shown, so ShowInterstitial is retried each
 		// frame while the panel is up.
@@ -942,15 +942,13 @@ public class newcolide2 : MonoBehaviour
 			ShowInterstitial();
 
 		}
-		string btn1="Replay";
 		if (load)
 		{
 			size=70;
-			timeOver="Loading...";
+			resultMessage="Loading...";
 		}
 						myButtonStyle.fontSize = size;
 
-						myButtonStyle.fontSize = size;
 						buttonX = (Screen.width - buttonWidth)/2;
 						buttonY = (Screen.height - buttonHeight)/2;
 
@@ -960,7 +958,7 @@ public class newcolide2 : MonoBehaviour
 						GUI.BeginGroup (new Rect (buttonX, buttonY, buttonWidth, buttonHeight));
 						GUI.Box (new Rect (0f, 0f, buttonWidth, buttonHeight), string.Empty, myButtonStyle);
 						GUI.Box (new Rect (0f, 0f, buttonWidth, buttonHeight), string.Empty, myButtonStyle);
-						GUI.Box (new Rect (0f, 0f, buttonWidth, buttonHeight), timeOver, myButtonStyle);						
+						GUI.Box (new Rect (0f, 0f, buttonWidth, buttonHeight), resultMessage, myButtonStyle);						
 		myButtonStyle.normal.textColor = Color.green;
 		myButtonStyle.hover.textColor = Color.green;
 		if (win)
@@ -969,9 +967,9 @@ public class newcolide2 : MonoBehaviour
 		myButtonStyle.hover.textColor = Color.red;
 		}
 		myButtonStyle.fontSize = 60;
-				// Replay puts the car back at the level's start through initicialPlace, which also
+				// Replay puts the car back at the level's start through initialPlace, which also
 				// resets timeLeft to GameTime, so the 10 set just before never lasts.
-				if (GUI.Button (new Rect (10f, 100+delta, buttonWidth-20, 90), new GUIContent(btn1,replay,"hint"),myButtonStyle)) 
+				if (GUI.Button (new Rect (10f, 100+delta, buttonWidth-20, 90), new GUIContent("Replay",replay,"hint"),myButtonStyle)) 
 					{
 
 			Debug.Log("replaychik!");
@@ -984,7 +982,7 @@ public class newcolide2 : MonoBehaviour
 			change4.enabled = false; 
 			change5.enabled = true;
 			rigidbody.velocity= new Vector3(0,0,0);
-			initicialPlace();
+			initialPlace();
 			}
 		
 		//----------------------EXIT ----------------
@@ -996,7 +994,7 @@ public class newcolide2 : MonoBehaviour
 		if (GUI.Button (new Rect (10f, 210+delta, buttonWidth-20, 70), "Other Levels",myButtonStyle) ) 
 		{
 			// A pending best time is written to PlayerPrefs only on Other Levels, Exit or the next
-			// initicialPlace. result holds the last finished run's time for whichever level flag
+			// initialPlace. result holds the last finished run's time for whichever level flag
 			// is set.
 			if (update1)
 			{
@@ -1082,12 +1080,12 @@ public class newcolide2 : MonoBehaviour
 		if (other.gameObject.name=="restrict"){//места которые ограничивают камеру
 			
 
-			initicialPlace();
+			initialPlace();
 			if (Application.loadedLevelName=="third")
 				message="Let's park this big truck";
 			else
 			message="Let's park a car";
-			isImortantMessage=true;
+			isImportantMessage=true;
 			MessTime=6;
 		}
 
@@ -1130,13 +1128,13 @@ public class newcolide2 : MonoBehaviour
 	/// the third level) at the level's fixed start pose. The velocity is zeroed last so that the
 	/// teleport does not keep any motion.
 	/// </summary>
-	void initicialPlace(){
+	void initialPlace(){
 		ApplicationModel.isInit=true;
 		showAd=true;
-		showAd2=true;
+		adCountPending=true;
 		firtly.SetActive(true);
 		win = false;
-		colided = false;
+		collided = false;
 		cube1=false;
 		cube2=false;
 		cube3=false;
@@ -1217,7 +1215,7 @@ public class newcolide2 : MonoBehaviour
 	/// as damaged.
 	/// </summary>
 	void OnCollisionStay(Collision collisionInfo) {
-		colided=true;
+		collided=true;
 		Debug.Log("colided");
 		time_over=true;
 		

@@ -22,7 +22,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
     public Light LF;
     public Light indicator;
     public GameObject firtly;
-    int i2;
+    int initialPlaceDone;
     public GUITexture change;
     public GUITexture change1;
     public GUITexture change2;
@@ -42,7 +42,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
     public string message;
 
     public float timeLeft;
-    bool isImortantMessage;
+    bool isImportantMessage;
     float MessTime;
 
     GUIStyle myButtonStyle;
@@ -51,21 +51,21 @@ public class newcolide2_FORtREILER : MonoBehaviour
     Vector3 velocity;
     bool win;
     public Texture replay;
-    bool velocit;
-    bool colided;
+    bool velocitySaved;
+    bool collided;
 
     bool update1;
     bool update2;
     bool update3;
     int result;
 
-    string message2;
+    string lastShownMessage;
     float counter;
     bool load;
     int size;
     bool showAd;
 
-    bool showAd2;
+    bool adCountPending;
     int showCounter;
     void Start()
     {
@@ -74,7 +74,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
         size=0;
         load=false;
         counter=0.0f;
-        message2 =string.Empty;
+        lastShownMessage =string.Empty;
         showCounter=0;
         // This message is overwritten below, so the scene messages only survive for the second
         // scene's text rotation.
@@ -90,8 +90,8 @@ public class newcolide2_FORtREILER : MonoBehaviour
         }
         
         win=false;
-        colided=false;
-        velocit=false;
+        collided=false;
+        velocitySaved=false;
         time_over=false;
         indicator = GameObject.Find("indicator").light;
         change.enabled=false;
@@ -158,12 +158,12 @@ public class newcolide2_FORtREILER : MonoBehaviour
             // The inner firtly test is always true here, so the else branch only runs after a win.
             if (firtly.active == true && !win)
             {
-                if (velocit == true)
+                if (velocitySaved == true)
                 {
                     // Restores the speed saved when the game froze on a win, so the car does not
                     // restart from rest.
                     rigidbody.velocity = velocity;
-                    velocit = false;
+                    velocitySaved = false;
                 }
                  
                 // Both timers count down in seconds of frame time and only while playing.
@@ -172,7 +172,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
             }else{
 
                     velocity = rigidbody.velocity;
-                    velocit = true;
+                    velocitySaved = true;
                     rigidbody.velocity = new Vector3(0f, 0f, 0f);
                 
             }
@@ -181,17 +181,17 @@ public class newcolide2_FORtREILER : MonoBehaviour
             if (timeLeft < 11 && timeLeft > 10)
             {
                 message = "less than 10s left";
-                isImortantMessage = true;
+                isImportantMessage = true;
                 MessTime = 3f;
                 color = "red";
             }
             if (Application.loadedLevelName == "unitycar222")
             {
-                // i2 makes the first-activation reset run once per scene load.
-                if (i2 == 0 && firtly.active == true)
+                // initialPlaceDone makes the first-activation reset run once per scene load.
+                if (initialPlaceDone == 0 && firtly.active == true)
                 {
-                    initicialPlace();
-                    i2 = 1;
+                    initialPlace();
+                    initialPlaceDone = 1;
                     change.enabled = true;
                     change1.enabled = true;
                     change2.enabled = true;
@@ -219,7 +219,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     message = "Make a reverse parking!";
                     MessTime = 5f;
-                    isImortantMessage = true;
+                    isImportantMessage = true;
 
                 }
                 else
@@ -257,14 +257,14 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     {
                         message = "Move closer to red car";
                         color = "green";
-                        isImortantMessage = true;
+                        isImportantMessage = true;
                         MessTime = 3f;
                     }
                     if (cube1 == true && cube2 == false && cube3 == false && cube4 == true)
                     {
                         message = "Move closer to yellow car";
                         color = "green";
-                        isImortantMessage = true;
+                        isImportantMessage = true;
                         MessTime = 3f;
                          // myButtonStyle is only built in OnGUI, so this line depends on OnGUI
                          // having run before.
@@ -275,7 +275,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     {
                         message = "Move to back";
                         color = "green";
-                        isImortantMessage = true;
+                        isImportantMessage = true;
                         MessTime = 3f;
 
 
@@ -284,7 +284,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     {
                         message = "Move to front";
                         color = "green";
-                        isImortantMessage = true;
+                        isImportantMessage = true;
                         MessTime = 3f;
 
                     }
@@ -294,7 +294,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     {
                         message = "Park a car straight";
                         color = "green";
-                        isImortantMessage = true;
+                        isImportantMessage = true;
 
                     }
 
@@ -304,10 +304,10 @@ public class newcolide2_FORtREILER : MonoBehaviour
 
             if (Application.loadedLevelName == "secondScene")
             {
-                if (i2 == 0 && firtly.active == true)
+                if (initialPlaceDone == 0 && firtly.active == true)
                 {
-                    initicialPlace();
-                    i2 = 1;
+                    initialPlace();
+                    initialPlaceDone = 1;
                     change.enabled = true;
                     change1.enabled = true;
                     change2.enabled = true;
@@ -357,28 +357,28 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     message = "Move closer to middle of road";
                     color = "red";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
                 }
                 if (cube1 == false && cube2 == false && cube3 == true && cube4 == true)
                 {
                     message = "Move closer to edge of road";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
                 }
                 if (cube1 == false && cube2 == true && cube3 == false && cube4 == true)
                 {
                     message = "Move closer to RED car";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
                 }
                 if (cube1 == true && cube2 == false && cube3 == true && cube4 == false)
                 {
                     message = "Move closer to YELLOW car";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
 
 
@@ -388,16 +388,16 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     message = "Park a car straight";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
 
                 }
             }
             if (Application.loadedLevelName == "third")
             {
-                if (i2 == 0 && firtly.active == true)
+                if (initialPlaceDone == 0 && firtly.active == true)
                 {
-                    initicialPlace();
-                    i2 = 1;
+                    initialPlace();
+                    initialPlaceDone = 1;
                     change.enabled = true;
                     change1.enabled = true;
                     change2.enabled = true;
@@ -446,28 +446,28 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     message = "Move closer to middle of road";
                     color = "red";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
                 }
                 if (cube1 == false && cube2 == false && cube3 == true && cube4 == true)
                 {
                     message = "Move closer to edge of road";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
                 }
                 if (cube1 == false && cube2 == true && cube3 == false && cube4 == true)
                 {
                     message = "Move closer to RED car";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
                 }
                 if (cube1 == true && cube2 == false && cube3 == true && cube4 == false)
                 {
                     message = "Move closer to YELLOW car";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
                     MessTime = 3f;
 
 
@@ -476,7 +476,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     message = "Park a car straight";
                     color = "green";
-                    isImortantMessage = true;
+                    isImportantMessage = true;
 
                 }
             }
@@ -486,7 +486,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
            rigidbody.velocity = new Vector3(0f,0f,0f);
             counter+=Time.deltaTime;
             if(counter<=1.0f){
-                // timeLeft equals exactly 60 only before any attempt, because initicialPlace sets
+                // timeLeft equals exactly 60 only before any attempt, because initialPlace sets
                 // 60 and the countdown only runs while firtly is active.
                 if(Application.loadedLevelName=="secondScene" && firtly.active==false && timeLeft==60f)
                 {
@@ -550,10 +550,10 @@ public class newcolide2_FORtREILER : MonoBehaviour
             Font myFont = (Font)Resources.Load("Fonts/comic", typeof(Font));
             myButtonStyle.font = myFont;
             myButtonStyle.fontSize = 25;
-            if (isImortantMessage && MessTime > 0)
+            if (isImportantMessage && MessTime > 0)
             {
                 // Repeating the same text does not enlarge it again once it has been shown.
-                if (message.Equals(message2))
+                if (message.Equals(lastShownMessage))
                 {
                 }
                 else
@@ -567,8 +567,8 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     if (MessTime <= 1)
                     {
                         MessTime = 0f;
-                        isImortantMessage = false;
-                        message2 = message;
+                        isImportantMessage = false;
+                        lastShownMessage = message;
                     }
                 }
                 
@@ -599,12 +599,12 @@ public class newcolide2_FORtREILER : MonoBehaviour
     /// ad.
     /// </summary>
     void end()
-    {   int endThings=0;
+    {   int buttonOffset=0;
     buttonWidth = 470;
     buttonHeight = 400;
         // Deactivating firtly freezes the Update timer and routes Update into the intro loop.
         firtly.SetActive(false);
-        string message3=string.Empty;
+        string resultMessage=string.Empty;
         string button1Message=string.Empty;
         string button2Message=string.Empty;
         change.enabled=false;
@@ -627,7 +627,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
         {
             myButtonStyle.normal.textColor = Color.green;
             myButtonStyle.hover.textColor = Color.green;
-            endThings=40;
+            buttonOffset=40;
                 // A stored value of 0 means there is no best time yet for this scene's key.
                 if (PlayerPrefs.GetInt("timeLeft1") == 0)
                 {
@@ -635,13 +635,13 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     // Elapsed seconds: with 37.6 s left, 60 minus 37.6 is 22.4, which rounds to
                     // 22. The value is saved only later, by Replay, the level button or Exit.
                     result=Mathf.RoundToInt(60f - timeLeft);
-                    message3 = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s";
+                    resultMessage = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s";
                 }
                 else
                 {
                     if (PlayerPrefs.GetInt("timeLeft1") > Mathf.RoundToInt(60f - timeLeft))
                     {
-                        message3 = "You have done it faster! \n Your new time is " + Mathf.RoundToInt(60f - timeLeft) + "s";
+                        resultMessage = "You have done it faster! \n Your new time is " + Mathf.RoundToInt(60f - timeLeft) + "s";
                         update1 = true;
                         result = Mathf.RoundToInt(60f - timeLeft);
                     }
@@ -651,7 +651,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                         // the comparison changes on later GUI calls.
                         if (PlayerPrefs.GetInt("timeLeft1") <= Mathf.RoundToInt(60f - timeLeft) && !update1)
                         {
-                            message3 = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s\n Your best result is  " + PlayerPrefs.GetInt("timeLeft1") + "s";
+                            resultMessage = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s\n Your best result is  " + PlayerPrefs.GetInt("timeLeft1") + "s";
                         }
                     }
                 }
@@ -659,7 +659,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
         }
         else
         {
-            message3 = "Time is over";
+            resultMessage = "Time is over";
         }
         }
         
@@ -673,20 +673,20 @@ public class newcolide2_FORtREILER : MonoBehaviour
         {
             buttonWidth = 500;
             buttonHeight = 420;
-            endThings = 40;
+            buttonOffset = 40;
             myButtonStyle.normal.textColor = Color.green;
             myButtonStyle.hover.textColor = Color.green;
                 if (PlayerPrefs.GetInt("timeLeft2") == 0)
                 {
                     update2 = true;
                     result=Mathf.RoundToInt(60f - timeLeft);
-                    message3 = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s";
+                    resultMessage = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s";
                 }
                 else
                 {
                     if (PlayerPrefs.GetInt("timeLeft2") > Mathf.RoundToInt(60f - timeLeft))
                     {
-                        message3 = "You have done it faster! \n Your new time is " + Mathf.RoundToInt(60f - timeLeft) + "s";
+                        resultMessage = "You have done it faster! \n Your new time is " + Mathf.RoundToInt(60f - timeLeft) + "s";
                         update2 = true;
                         result = Mathf.RoundToInt(60f - timeLeft);
                     }
@@ -694,7 +694,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
                     {
                         if (PlayerPrefs.GetInt("timeLeft2") <= Mathf.RoundToInt(60f - timeLeft) && !update2)
                         {
-                            message3 = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s\n Your best result is  " + PlayerPrefs.GetInt("timeLeft2") + "s";
+                            resultMessage = "You have done it in " + Mathf.RoundToInt(60f - timeLeft) + "s\n Your best result is  " + PlayerPrefs.GetInt("timeLeft2") + "s";
                         }
                     }
                 }
@@ -702,7 +702,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
         }
         else
         {
-            message3 = "Time is over";
+            resultMessage = "Time is over";
         }
         }
         if(Application.loadedLevelName=="third")
@@ -712,7 +712,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
              {
                 buttonWidth = 500;
                 buttonHeight = 420;
-                endThings = 40;
+                buttonOffset = 40;
                 myButtonStyle.normal.textColor = Color.green;
                 myButtonStyle.hover.textColor = Color.green;
                 int best = PlayerPrefs.GetInt("timeLeft3"), taken = Mathf.RoundToInt(60f - timeLeft);
@@ -720,28 +720,28 @@ public class newcolide2_FORtREILER : MonoBehaviour
                 {
                     update3 = true;
                     result = taken;
-                    message3 = best == 0 ? "You have done it in " + taken + "s" : "You have done it faster! \n Your new time is " + taken + "s";
+                    resultMessage = best == 0 ? "You have done it in " + taken + "s" : "You have done it faster! \n Your new time is " + taken + "s";
                 }
                 else if (!update3)
                 {
-                    message3 = "You have done it in " + taken + "s\n Your best result is  " + best + "s";
+                    resultMessage = "You have done it in " + taken + "s\n Your best result is  " + best + "s";
                 }
              }
         }
         size=40;
-        if (colided)
+        if (collided)
         {
              myButtonStyle.normal.textColor = Color.red;
             myButtonStyle.hover.textColor = Color.red;
-            message3 = "Car Damaged";
+            resultMessage = "Car Damaged";
             size=60;
-            // showAd2 lets each attempt add to the counter only once, even though end() runs on
+            // adCountPending lets each attempt add to the counter only once, even though end() runs on
             // every GUI call.
-            if(showAd2==true){
+            if(adCountPending==true){
                // A crash adds one step toward the ad; a timeout or a win sets the counter straight
                // to 3.
                showCounter+=1;
-               showAd2=false;
+               adCountPending=false;
             }
 
         }
@@ -749,11 +749,11 @@ public class newcolide2_FORtREILER : MonoBehaviour
         {   
             if(win==false)
             {
-              if(showAd2==true){
+              if(adCountPending==true){
                 showCounter=3;
-                showAd2=false;
+                adCountPending=false;
               }
-              message3 = "Time is over";
+              resultMessage = "Time is over";
             myButtonStyle.normal.textColor = Color.red;
             myButtonStyle.hover.textColor = Color.red;
             size=60;
@@ -762,10 +762,10 @@ public class newcolide2_FORtREILER : MonoBehaviour
         }
         // A crash with a win already set is counted above; this branch only applies when there was
         // no collision.
-        if(showAd2==true && win==true)
+        if(adCountPending==true && win==true)
         {
             showCounter=3;
-            showAd2=false;
+            adCountPending=false;
         }
         // showAd is cleared only when an ad actually shows, so the check repeats on every GUI call
         // until then.
@@ -775,18 +775,16 @@ public class newcolide2_FORtREILER : MonoBehaviour
          ShowInterstitial();
         }
         
-        string replayMessage = "Replay";
         if (load == true)
         {
             size=70;
-            message3 = "Loading...";
+            resultMessage = "Loading...";
         }
-        myButtonStyle.fontSize = size;
         myButtonStyle.fontSize = size;
         buttonX = (Screen.width - buttonWidth) / 2;
         buttonY = (Screen.height - buttonHeight) / 2;
         GUI.BeginGroup(new Rect(buttonX, buttonY, buttonWidth, buttonHeight));
-        GUI.Box(new Rect(0, 0, buttonWidth, buttonHeight), message3, myButtonStyle);
+        GUI.Box(new Rect(0, 0, buttonWidth, buttonHeight), resultMessage, myButtonStyle);
 
         myButtonStyle.normal.textColor = Color.green;
         myButtonStyle.hover.textColor = Color.green;
@@ -796,16 +794,16 @@ public class newcolide2_FORtREILER : MonoBehaviour
             myButtonStyle.hover.textColor = Color.red;
         }
         myButtonStyle.fontSize = 60;
-        // endThings moves the buttons down 40 pixels on a win, to leave room for the extra result
+        // buttonOffset moves the buttons down 40 pixels on a win, to leave room for the extra result
         // line.
-        if (GUI.Button(new Rect(10, 100+endThings, buttonWidth - 20, 90), new GUIContent(replayMessage, replay, "hint"), myButtonStyle))
+        if (GUI.Button(new Rect(10, 100+buttonOffset, buttonWidth - 20, 90), new GUIContent("Replay", replay, "hint"), myButtonStyle))
         {
             Debug.Log("replaychik!");
             time_over = false;
 
 
 
-            // Set to 10, but initicialPlace below resets it to 60 straight away.
+            // Set to 10, but initialPlace below resets it to 60 straight away.
             timeLeft = 10f;
             change.enabled=true;
             change1.enabled=true;
@@ -816,13 +814,13 @@ public class newcolide2_FORtREILER : MonoBehaviour
 
             rigidbody.velocity = new Vector3(0f, 0f, 0f);
             // Writes any pending best time, re-arms the ad flags and resets the attempt.
-            initicialPlace();
+            initialPlace();
 
         }
         myButtonStyle.fontSize = 50;
             myButtonStyle.normal.textColor = Color.white;
         myButtonStyle.hover.textColor = Color.white;
-        if (GUI.Button(new Rect(10, 210+endThings, buttonWidth - 20, 70), button2Message, myButtonStyle))
+        if (GUI.Button(new Rect(10, 210+buttonOffset, buttonWidth - 20, 70), button2Message, myButtonStyle))
         {
             load = true;
             // Resets the ad count and saves a pending best time before loading a new level.
@@ -850,7 +848,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
             Debug.Log(Application.loadedLevelName);
 
         }
-            if (GUI.Button(new Rect(120, 300+endThings, buttonWidth-220, 70), "Exit", myButtonStyle))
+            if (GUI.Button(new Rect(120, 300+buttonOffset, buttonWidth-220, 70), "Exit", myButtonStyle))
             {
                 if (update1) PlayerPrefs.SetInt("timeLeft1", result);
                 if (update2) PlayerPrefs.SetInt("timeLeft2", result);
@@ -883,10 +881,10 @@ public class newcolide2_FORtREILER : MonoBehaviour
         }
         if (other.gameObject.name == "restrict")
         {
-            initicialPlace();
+            initialPlace();
 
             message = "Let's park a car";
-            isImortantMessage = true;
+            isImportantMessage = true;
             MessTime = 6f;
            
         }
@@ -913,12 +911,12 @@ public class newcolide2_FORtREILER : MonoBehaviour
             info = "cube4=true;";
         }
     }
-    void initicialPlace()
+    void initialPlace()
     {
         
         // Each attempt started here re-arms both ad flags.
         showAd=true;
-        showAd2=true;
+        adCountPending=true;
         firtly.SetActive(true);
         if(update1==true)
         {
@@ -938,7 +936,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
             update3 = false;
         }
         win = false;
-        colided = false;
+        collided = false;
         cube1 = false;
         cube2 = false;
         cube3 = false;
@@ -974,7 +972,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
     {
         // Any stay contact ends the attempt, so the ground must not touch this collider, or every
         // attempt would end at once.
-        colided = true;
+        collided = true;
         Debug.Log("colided");
         time_over = true;
 
