@@ -16,10 +16,10 @@ public class CarCamerasController : MonoBehaviour
 	public float externalSizey;
 	[HideInInspector]
 	public float externalSizez;
-	int i;
+	int cameraIndex;
 	int i2;
-	int i3;
-	int i5;
+	int viewBeforeReverse;
+	int blinkFrame;
 	bool reverse;
 	bool reverse2;
 	public GUITexture change;
@@ -51,7 +51,7 @@ public class CarCamerasController : MonoBehaviour
 	
 	public Texture customImage;
 	
-	private bool menu2_3;
+	private bool levelLoading;
 	private GUISkin guiSkin;
 	Vector3 velocity;
 	int timer;
@@ -65,7 +65,7 @@ public class CarCamerasController : MonoBehaviour
 	
 	void Start()
 	{
-		menu2_3 = false;
+		levelLoading = false;
 		camera_back = false;
 	    guiB = true;
 		resume_text = false;
@@ -143,13 +143,13 @@ public class CarCamerasController : MonoBehaviour
 	{
 		GUI.backgroundColor = Color.black;
 
-		// menu2_3 stays true after a level button starts loading, so this screen keeps drawing
-		// with the "Loading..." title until the scene changes.
-		if (ApplicationModel.menu_3 || menu2_3)
+		// levelLoading stays true after a level button starts loading, so this screen keeps
+		// drawing with the "Loading..." title until the scene changes.
+		if (ApplicationModel.menu_3 || levelLoading)
 		{
-            string s1 = "-";
-            string s2 = "-";
-            string s3 = "-";
+            string best1 = "-";
+            string best2 = "-";
+            string best3 = "-";
             string text = "Choose the level:";
             // A stored time of 0 is read as "no best time", so the label stays "-".
             if (PlayerPrefs.GetInt("timeLeft1") == 0)
@@ -158,7 +158,7 @@ public class CarCamerasController : MonoBehaviour
             }
             else
             {
-                s1 = PlayerPrefs.GetInt("timeLeft1") + "s";
+                best1 = PlayerPrefs.GetInt("timeLeft1") + "s";
             }
             if (PlayerPrefs.GetInt("timeLeft2") == 0)
             {
@@ -166,7 +166,7 @@ public class CarCamerasController : MonoBehaviour
             }
             else
             {
-                s2 = PlayerPrefs.GetInt("timeLeft2") + "s";
+                best2 = PlayerPrefs.GetInt("timeLeft2") + "s";
             }
             if (PlayerPrefs.GetInt("timeLeft3") == 0)
             {
@@ -174,7 +174,7 @@ public class CarCamerasController : MonoBehaviour
             }
             else
             {
-                s3 = PlayerPrefs.GetInt("timeLeft3") + "s";
+                best3 = PlayerPrefs.GetInt("timeLeft3") + "s";
             }
             
 			GUIStyle LabelStyle2 =  new GUIStyle(GUI.skin.button);
@@ -186,7 +186,7 @@ public class CarCamerasController : MonoBehaviour
 			LabelStyle2.alignment = TextAnchor.UpperCenter;
 
 			LabelStyle2.fontSize = 55;
-            if (menu2_3)
+            if (levelLoading)
             {
                 text = "Loading...";
                 LabelStyle2.normal.textColor = Color.red;
@@ -217,7 +217,7 @@ public class CarCamerasController : MonoBehaviour
                 else
                 {
                     ApplicationModel.menu_3 = false;
-				    menu2_3 = true;
+				    levelLoading = true;
                     Application.LoadLevel("secondScene");
                 }
                 
@@ -232,7 +232,7 @@ public class CarCamerasController : MonoBehaviour
                 }
                 else
                 {
-                    menu2_3 = true;
+                    levelLoading = true;
                     ApplicationModel.menu_3 = false;
                     Application.LoadLevel("unitycar222"); 
                 }
@@ -247,7 +247,7 @@ public class CarCamerasController : MonoBehaviour
                 }
                 else
                 {
-                    menu2_3 = true;
+                    levelLoading = true;
                     ApplicationModel.menu_3 = false;
                     Application.LoadLevel("third"); 
                 }
@@ -260,13 +260,13 @@ public class CarCamerasController : MonoBehaviour
 			LabelStyle2.hover.textColor = Color.white;
 			GUI.backgroundColor = Color.red;
 			// The first column shows timeLeft2 and the second timeLeft1, the other way round from
-			// the s1/s2 order; any change to the keys has to keep this pairing between column and
-			// level.
-			GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - 10, 70), "Your best:\n" + s2 + string.Empty, LabelStyle2);
-			GUI.Box(new Rect(Screen.width / 3 + 5, Screen.height / 1.25f, Screen.width / 3 - 10, 70), "Your best:\n" + s1 + string.Empty, LabelStyle2);
-			GUI.Box(new Rect(2 * Screen.width / 3 + 5, Screen.height / 1.25f, Screen.width / 3 - 10, 70), "Your best:\n" + s3 + string.Empty, LabelStyle2);
+			// the best1/best2 order; any change to the keys has to keep this pairing between column
+			// and level.
+			GUI.Box(new Rect(0, Screen.height / 1.25f, Screen.width / 3 - 10, 70), "Your best:\n" + best2, LabelStyle2);
+			GUI.Box(new Rect(Screen.width / 3 + 5, Screen.height / 1.25f, Screen.width / 3 - 10, 70), "Your best:\n" + best1, LabelStyle2);
+			GUI.Box(new Rect(2 * Screen.width / 3 + 5, Screen.height / 1.25f, Screen.width / 3 - 10, 70), "Your best:\n" + best3, LabelStyle2);
 		}
-		else if (!menu2_3)
+		else if (!levelLoading)
 		{
 			GUIStyle LabelStyle2 =  new GUIStyle(GUI.skin.button);
 			LabelStyle2.fontSize = 36;
@@ -281,39 +281,39 @@ public class CarCamerasController : MonoBehaviour
 				buttonWidth = 600f;
 				buttonHeight = 340f;
 				buttonX = (Screen.width - buttonWidth) / 2;
-				// Dividing by 1 puts the button block flush with the bottom of the screen.
-				buttonY = (Screen.height -  buttonHeight) / 1f;
-                string s = string.Empty;
-                string s1 = string.Empty;
+				// The button block sits flush with the bottom of the screen.
+				buttonY = Screen.height -  buttonHeight;
+                string startText = string.Empty;
+                string title = string.Empty;
                 string s2 = string.Empty;
 				if (resume_text)
 				{
-					s = "Resume";
+					startText = "Resume";
 				}
 				else
 				{
-					s = "Accept challenge!";
+					startText = "Accept challenge!";
 				}
                 if (Application.loadedLevelName == "unitycar222")
                 {
-                    s1 = "Make a Reverse parking in minute";
+                    title = "Make a Reverse parking in minute";
                     s2 = "Parallel parking";
                 }
                 if (Application.loadedLevelName == "secondScene")
                 {
-                    s1 = "Make a Parallel parking in minute";
+                    title = "Make a Parallel parking in minute";
                     s2 = "Reverse parking";
                 }
                 if (Application.loadedLevelName == "third")
                 {
-                    s1 = "Reverse truck parking in 3 minute";
+                    title = "Reverse truck parking in 3 minute";
                     s2 = "Truck parking";
                 }
 				GUI.BeginGroup(new Rect(buttonX, 0, buttonWidth, buttonHeight));
 				if (load)
                 {
                     sizeLoad = 36;
-                    s1 = "Loading...";
+                    title = "Loading...";
 				}
                 else
                 {
@@ -323,14 +323,14 @@ public class CarCamerasController : MonoBehaviour
 				GUI.Box(new Rect(0, 5f, buttonWidth, 50f), string.Empty, LabelStyle2);
 				GUI.Box(new Rect(0, 5f, buttonWidth, 50f), string.Empty, LabelStyle2);
 				GUI.Box(new Rect(0, 5f, buttonWidth, 50f), string.Empty, LabelStyle2);
-				GUI.Box(new Rect(0, 5f, buttonWidth, 50f), s1, LabelStyle2);
+				GUI.Box(new Rect(0, 5f, buttonWidth, 50f), title, LabelStyle2);
 				LabelStyle2.normal.textColor = Color.green;
 				LabelStyle2.hover.textColor = Color.green;
 				LabelStyle2.fontSize = 55;
 				GUI.EndGroup();
 				GUI.BeginGroup(new Rect(buttonX, buttonY, buttonWidth, buttonHeight));
 				
-				if (GUI.Button(new Rect(10, 80f, buttonWidth - 20f, 80f), s, LabelStyle2))
+				if (GUI.Button(new Rect(10, 80f, buttonWidth - 20f, 80f), startText, LabelStyle2))
 				{
 					guiB = false;
 					carCameras.activator = true;
@@ -350,7 +350,7 @@ public class CarCamerasController : MonoBehaviour
 					firtly.SetActive(false);
 				}
 				
-				if (GUI.Button((new Rect(10,260f, buttonWidth - 20f, 80f)), "Exit", LabelStyle2))
+				if (GUI.Button(new Rect(10,260f, buttonWidth - 20f, 80f), "Exit", LabelStyle2))
                 {
 					Application.Quit();
 				}
@@ -364,9 +364,9 @@ public class CarCamerasController : MonoBehaviour
 	
     public void SetCamera(int index, Transform target, bool newTarget) 
     {
-		// i is the current view index; the C key cycles from it and the reverse view stores it in
-		// i3 so it can be restored later.
-		i = index;
+		// cameraIndex is the current view index; the C key cycles from it and the reverse view
+		// stores it in viewBeforeReverse so it can be restored later.
+		cameraIndex = index;
         if(newTarget) 
             carCameras.mtarget = target;
 
@@ -533,31 +533,31 @@ public class CarCamerasController : MonoBehaviour
 		{
 		if (Application.loadedLevelName == "unitycar222")
 		{
-				i5 = i5 + 1;
+				blinkFrame = blinkFrame + 1;
 				LF5.enabled = true;
 				LF6.enabled = true;
-			// i5 counts frames: cones 1 to 4 are on for frames 0 to 9 and off for frames 10 to 20,
-			// then the cycle repeats, so the blink rate depends on frame rate.
-			if (i5>= 10)//blink the cone lights
+			// blinkFrame counts frames: cones 1 to 4 are on for frames 0 to 9 and off for frames 10
+			// to 20, then the cycle repeats, so the blink rate depends on frame rate.
+			if (blinkFrame>= 10)//blink the cone lights
 			{
 				LF1.enabled = false;
 				LF2.enabled = false;
 				LF3.enabled = false;
 				LF4.enabled = false;
-				if (i5>20)
+				if (blinkFrame>20)
 				{
 					LF1.enabled = true;
 					LF2.enabled = true;
 					LF3.enabled = true;
 					LF4.enabled = true;
 
-					i5 = 0;
+					blinkFrame = 0;
 				}
 			}
 		}
 			if (reverse == true)
 			{
-				i3 = i;
+				viewBeforeReverse = cameraIndex;
 				Debug.Log("reversed cam");
 				if (carCameras.fixedLook == false)
 				{
@@ -577,14 +577,14 @@ public class CarCamerasController : MonoBehaviour
 			{
 				
 				// newTarget is true, but it passes mtarget itself, so the target does not change.
-				SetCamera(i3, carCameras.mtarget, true);
+				SetCamera(viewBeforeReverse, carCameras.mtarget, true);
 				LF1.enabled = false;
 				LF2.enabled = false;
 				LF3.enabled = false;
 				LF4.enabled = false;
 				LF5.enabled = false;
 				LF6.enabled = false;
-				Debug.Log("not reversed cam"+i3);
+				Debug.Log("not reversed cam"+viewBeforeReverse);
 				reverse2 = false;
 				LightEnabled = true;
 			}
@@ -593,30 +593,29 @@ public class CarCamerasController : MonoBehaviour
 		if (carCameras.mycamera != CarCameras.Cameras.Map && Input.GetKeyDown(KeyCode.C))
 		{
 
-			if (i != 0)
+			if (cameraIndex != 0)
 			{
 				carCameras.fixedLook = false;
 			}
 			// The C key cycles through 0, 2, 3, 4 and back to 0. Index 1 is skipped, and 5 or more
 			// are never reached this way.
-			i++;
-			if (i == 1)
+			cameraIndex++;
+			if (cameraIndex == 1)
 			{
-				i = 2;
+				cameraIndex = 2;
 
 			}
-            if (i == 5)
+            if (cameraIndex == 5)
             {
-                i = 0;
+                cameraIndex = 0;
             }
-			SetCamera(i, carCameras.mtarget, false);
+			SetCamera(cameraIndex, carCameras.mtarget, false);
 		}
 		
         int count = Input.touchCount;
 		if (Input.touchCount > 0 && firtly.active ==true)
 		{
 
-            // This loop variable hides the field i, so the camera index is left untouched.
             for (int i = 0; i < count; i++)
             {
 
@@ -626,7 +625,7 @@ public class CarCamerasController : MonoBehaviour
 
                     // The pause button is checked only while firtly is active, so the menu cannot
                     // reopen while it is already showing.
-                    if (MENU != null && MENU != null && MENU.HitTest(t.position) && resume_text == false)
+                    if (MENU != null && MENU.HitTest(t.position) && resume_text == false)
                     {
                         guiB = true;
                         resume_text = true;
