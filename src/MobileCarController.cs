@@ -5,7 +5,7 @@ using UnityEngine;
 /// Car controller working for mobile platform (iOS, Android,..)
 /// </summary>
 public class MobileCarController : CarController {
-    #region Vaiables, Properties
+    #region Variables, Properties
     /// <summary>
     /// Touch Button
     /// </summary>
@@ -211,10 +211,10 @@ public class MobileCarController : CarController {
 	/// </summary>
 	private Rect ResizeGUI(Rect _rect)
 	{
-		float FilScreenWidth = _rect.width / 800;
-		float rectWidth = FilScreenWidth * Screen.width;
-		float FilScreenHeight = _rect.height / 600;
-		float rectHeight = FilScreenHeight * Screen.height;
+		float widthShare = _rect.width / 800;
+		float rectWidth = widthShare * Screen.width;
+		float heightShare = _rect.height / 600;
+		float rectHeight = heightShare * Screen.height;
 		rectX = (_rect.x / 800) * Screen.width;
 		rectY = (_rect.y / 600) * Screen.height;		
 		return new Rect(rectX, rectY, rectWidth, rectHeight); 

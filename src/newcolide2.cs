@@ -131,9 +131,8 @@ public class newcolide2 : MonoBehaviour
 						timeLeft = GameTime;
 						buttonHeight = 50;
 						buttonX = (Screen.width - buttonWidth) / 2;
-						// Dividing by 1 places the button flush with the bottom edge of the
-						// screen.
-						buttonY = (Screen.height - buttonHeight) / 1;
+						// The button sits flush with the bottom edge of the screen.
+						buttonY = Screen.height - buttonHeight;
 						RequestInterstitial();
 
 		

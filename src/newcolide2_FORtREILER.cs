@@ -107,7 +107,7 @@ public class newcolide2_FORtREILER : MonoBehaviour
         timeLeft=60f;
         buttonHeight = 50;
         buttonX = (Screen.width - buttonWidth) / 2;
-        buttonY = (Screen.height - buttonHeight) / 1;
+        buttonY = Screen.height - buttonHeight;
         RequestInterstitial();
     }
 	private void RequestInterstitial()
